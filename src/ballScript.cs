@@ -1,0 +1,62 @@
+using System;
+using UnityEngine;
+[System.Serializable]
+public class ballScript : MonoBehaviour {
+    public int num;
+    [System.NonSerialized]
+    public static int score;
+    [System.NonSerialized]
+    public static int BlockSNb;
+    [System.NonSerialized]
+    public static bool PerfectNext;
+    [System.NonSerialized]
+    public static int AddScore;
+    public AudioClip CollisionSound;
+    public ballScript() {
+        num = 10;
+    }
+    public virtual void Start() {
+        PerfectNext = false;
+        AddScore = 0;
+        BlockSNb = 0;
+        rigidbody.AddForce(0, -5000.0F, 0);
+    }
+    public virtual void Update() {
+        bool a = true;
+        if (!ControlScript.pauseGame) {
+            Time.timeScale = 1;
+        }
+        if (ControlScript.pauseGame == a && !GUIScript.gameover) {
+            Time.timeScale = 0;
+        }
+        if (GUIScript.sleep == a) {
+            rigidbody.Sleep();
+        }
+        if (GUIScript.Perfect == a) {
+            if (AddScore < 10000) {
+                AwardPerfectBonus();
+            }
+        }
+    }
+    public virtual void AwardPerfectBonus() {
+        AddScore = 10000;
+        score += AddScore;
+        PerfectNext = true;
+    }
+    public virtual void OnCollisionEnter(Collision col) {
+        if (col.gameObject.tag == "wall") {
+            score += num;
+            audio.PlayOneShot(CollisionSound);
+            BlockSNb++;
+        }
+        if (col.gameObject.tag == "bar") {
+            audio.PlayOneShot(CollisionSound);
+        }
+    }
+    public virtual void OnTriggerExit(Collider cube) {
+        if (cube.gameObject.tag == "cube_4") {
+            GUIScript.gameover = true;
+            ControlScript.pauseGame = true;
+        }
+    }
+}
