@@ -86,22 +86,26 @@ public static class Program {
     }
 
     public static void Hit(string tag) {
-        GameObject ball = GameObject.scene.Find(o => o.name == "ball"), other = Find(tag);
+        GameObject other = Find(tag);
         if (other == null) return;
-        Send(ball, "OnCollisionEnter", new Collision { gameObject = other });
-        Send(other, "OnCollisionEnter", new Collision { gameObject = ball });
+        Send(Ball(), "OnCollisionEnter", new Collision { gameObject = other });
+        Send(other, "OnCollisionEnter", new Collision { gameObject = Ball() });
         Frame();
     }
 
     public static void Exit(string tag) {
         GameObject other = Find(tag);
         if (other == null) return;
-        Send(GameObject.scene.Find(o => o.name == "ball"), "OnTriggerExit", other.GetComponent<Collider>());
+        Send(Ball(), "OnTriggerExit", other.GetComponent<Collider>());
         Frame();
     }
 
     public static GameObject Find(string tag) {
         return GameObject.scene.Find(o => o.tag == tag);
+    }
+
+    static GameObject Ball() {
+        return GameObject.scene.Find(o => o.name == "ball");
     }
 
     static void Send(string message, object arg) {

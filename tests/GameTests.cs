@@ -34,8 +34,9 @@ public class GameTests {
         return GameObject.scene.FindAll(o => o.name == name).Count;
     }
 
-    static void BuyFullVersion() {
-        GameObject.scene[0].GetComponent<PurchaseManager>().OuyaPurchaseOnSuccess(new OuyaSDK.Product { identifier = "YOUR_PRODUCT_ID" });
+    // a paid store's answer, which the store stand-in never gives
+    static void Buy(string product) {
+        GameObject.scene[0].GetComponent<PurchaseManager>().OuyaPurchaseOnSuccess(new OuyaSDK.Product { identifier = product });
     }
 
     static void BreakAll() {
@@ -59,7 +60,7 @@ public class GameTests {
         Assert.Equal(28, GameObject.scene.FindAll(o => o.tag == "wall").Count);
         Assert.Equal(0, Count("Nullblock"));
         Program.LoadLevel(0);
-        BuyFullVersion();
+        Buy("YOUR_PRODUCT_ID");
         StartGame();
         int places = Count("block") + Count("Nullblock");
         Assert.True(places % 14 == 0 && places >= 5 * 14 && places <= 12 * 14, places + " places");
@@ -111,7 +112,7 @@ public class GameTests {
 
     [Fact]
     public void ClearingTheWallInTheFullVersionGoesToTheNextStageAndSavesIt() {
-        BuyFullVersion();
+        Buy("YOUR_PRODUCT_ID");
         StartGame();
         int stage = GUIScript2.AddLevel;
         BreakAll();
@@ -146,9 +147,9 @@ public class GameTests {
         Program.Key("y");
         Assert.Contains("OuyaPurchaseOnCancel", log.ToString());
         Assert.Equal(0, PlayerPrefs.GetInt("IAPPro3"));
-        GameObject.scene[0].GetComponent<PurchaseManager>().OuyaPurchaseOnSuccess(new OuyaSDK.Product { identifier = "OTHER" });
+        Buy("OTHER");
         Assert.Equal(0, PlayerPrefs.GetInt("IAPPro3"));
-        BuyFullVersion();
+        Buy("YOUR_PRODUCT_ID");
         Assert.Equal(1, PlayerPrefs.GetInt("IAPPro3"));
     }
 
