@@ -26,7 +26,7 @@ public static class Program {
 
     // Builds a level as its scene holds it, and calls Awake; OnDestroy on the level left.
     public static void LoadLevel(int level) {
-        Send("OnDestroy", null);
+        Send("OnDestroy");
         GameObject.scene.Clear();
         started.Clear();
         GUI.labels.Clear();
@@ -47,7 +47,7 @@ public static class Program {
         if (level == 2) {
             Add("Stage", typeof(GUIScript2));
         }
-        Send("Awake", null);
+        Send("Awake");
     }
 
     static GameObject Add(string name, params Type[] components) {
@@ -65,8 +65,8 @@ public static class Program {
                 if (started.Add(c)) Call(c, "Start", null);
             }
         }
-        Send("Update", null);
-        Send("OnGUI", null);
+        Send("Update");
+        Send("OnGUI");
         Input.keyDown = null;
         int level = Application.levelToLoad;
         if (level >= 0) {
@@ -86,10 +86,10 @@ public static class Program {
     }
 
     public static void Hit(string tag) {
-        GameObject other = Find(tag);
+        GameObject ball = Ball(), other = Find(tag);
         if (other == null) return;
-        Send(Ball(), "OnCollisionEnter", new Collision { gameObject = other });
-        Send(other, "OnCollisionEnter", new Collision { gameObject = Ball() });
+        Send(ball, "OnCollisionEnter", new Collision { gameObject = other });
+        Send(other, "OnCollisionEnter", new Collision { gameObject = ball });
         Frame();
     }
 
@@ -108,8 +108,8 @@ public static class Program {
         return GameObject.scene.Find(o => o.name == "ball");
     }
 
-    static void Send(string message, object arg) {
-        foreach (GameObject o in GameObject.scene.ToArray()) Send(o, message, arg);
+    static void Send(string message) {
+        foreach (GameObject o in GameObject.scene.ToArray()) Send(o, message, null);
     }
 
     static void Send(GameObject o, string message, object arg) {
