@@ -13,7 +13,7 @@ public class ControlScript : MonoBehaviour {
         Back_Menu = false;
     }
     public virtual void Update() {
-        if (Input.GetKeyDown("escape") && !GUIScript.gameover) {
+        if (Input.GetKeyDown("escape") && !GUIScript.gameover && !GUIScript.Perfect && !GUIScript.timeOut) {
             pauseGame = true;
         }
         if (Back_Menu) {

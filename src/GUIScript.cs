@@ -51,7 +51,7 @@ public class GUIScript : MonoBehaviour {
     public virtual void Update() {
         bool a = true;
         ElapsedTime += Time.deltaTime;
-        if (!ControlScript.pauseGame || !Perfect || !gameover) {
+        if (!ControlScript.pauseGame && !Perfect && !gameover) {
             if (SecondsLeft > 0) {
                 SecondsLeft = 300 - Mathf.FloorToInt(ElapsedTime);
             }

@@ -94,6 +94,7 @@ public class GameTests {
         Assert.True(Shows("    Time  1"));
         Program.Wait(0.2f);
         Assert.True(Shows(" Time Out "));
+        Program.Key("escape");
         Program.Wait(2.1f);
         Assert.Equal(0, Application.loadedLevel);
     }
@@ -106,6 +107,7 @@ public class GameTests {
         Program.Wait(1);
         Assert.True(Shows(" Perfect  +10000  Score "));
         Assert.Equal(score + 28 * 10 + 10000, ballScript.score);
+        Program.Key("escape");
         Program.Wait(1.1f);
         Assert.Equal(0, Application.loadedLevel);
     }
@@ -116,7 +118,9 @@ public class GameTests {
         StartGame();
         int stage = GUIScript2.AddLevel;
         BreakAll();
+        int left = GUIScript.SecondsLeft;
         Program.Wait(2.1f);
+        Assert.Equal(left, GUIScript.SecondsLeft);
         Assert.Equal(2, Application.loadedLevel);
         Assert.Equal(stage + 1, GUIScript2.AddLevel);
         Assert.Equal(stage + 1, PlayerPrefs.GetInt("Level_Save"));
