@@ -60,16 +60,16 @@ public class GUIScript : MonoBehaviour {
             timeOut = true;
             sleep = true;
         }
-        if (gameover == a || SecondsLeft <= 0 || Perfect == a) {
+        if (gameover || SecondsLeft <= 0 || Perfect) {
             timer += Time.deltaTime;
-            if (!(timer < 2) && gameover == a) {
+            if (!(timer < 2) && gameover) {
                 Application.LoadLevel(0);
             }
             if (!(timer < 2) && SecondsLeft <= 0) {
                 Application.LoadLevel(0);
             }
         }
-        if (Perfect == a && ballScript.PerfectNext == a) {
+        if (Perfect && ballScript.PerfectNext) {
             if (!(timer < 2)) {
                 if (PlayerPrefs.GetInt("IAPPro3") == 1 && !Load_Scene_Open) {
                     Application.LoadLevel(2);
@@ -94,15 +94,14 @@ public class GUIScript : MonoBehaviour {
         m_fScaleHeight = (float)Screen.height / m_fScreenHeight;
     }
     public virtual void OnGUI() {
-        bool a = true;
         GUI.skin = skin;
         GUI.matrix = Matrix4x4.TRS(new Vector3(0, 0, 0), Quaternion.identity, new Vector3(m_fScaleWidth, m_fScaleHeight, 1));
         GUI.Label(new Rect(78, 60, 1700, 200), "    Score :" + "  " + ballScript.score);
         GUI.Label(new Rect(759, 58, 1700, 200), "    Time  " + SecondsLeft);
-        if (gameover == a && !Perfect) {
+        if (gameover && !Perfect) {
             GUI.Label(new Rect(837, 347, 1700, 200), " Game  Over");
         }
-        if (!gameover && ControlScript.pauseGame == a && !Perfect && !timeOut) {
+        if (!gameover && ControlScript.pauseGame && !Perfect && !timeOut) {
             ControlScript.Back_Menu = true;
             GUI.Label(new Rect(899, 347, 1700, 200), " pause ");
             GUI.Label(new Rect(761, 460, 1700, 200), "  Press ' ' Back Menu ");
@@ -112,7 +111,7 @@ public class GUIScript : MonoBehaviour {
             GUI.color = Color.red;
             GUI.Label(new Rect(933, 457, 1700, 200), "A");
         }
-        if (!gameover && !ControlScript.pauseGame && !Perfect && timeOut == a && sleep == a) {
+        if (!gameover && !ControlScript.pauseGame && !Perfect && timeOut && sleep) {
             GUI.color = Color.white;
             GUI.Label(new Rect(837, 347, 1700, 200), " Time Out ");
         }

@@ -22,17 +22,16 @@ public class ballScript : MonoBehaviour {
         rigidbody.AddForce(0, -5000.0F, 0);
     }
     public virtual void Update() {
-        bool a = true;
         if (!ControlScript.pauseGame) {
             Time.timeScale = 1;
         }
-        if (ControlScript.pauseGame == a && !GUIScript.gameover) {
+        if (ControlScript.pauseGame && !GUIScript.gameover) {
             Time.timeScale = 0;
         }
-        if (GUIScript.sleep == a) {
+        if (GUIScript.sleep) {
             rigidbody.Sleep();
         }
-        if (GUIScript.Perfect == a) {
+        if (GUIScript.Perfect) {
             if (AddScore < 10000) {
                 AwardPerfectBonus();
             }
