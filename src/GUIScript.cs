@@ -62,15 +62,15 @@ public class GUIScript : MonoBehaviour {
         }
         if (gameover || SecondsLeft <= 0 || Perfect) {
             timer += Time.deltaTime;
-            if (!(timer < 2) && gameover) {
+            if (timer >= 2 && gameover) {
                 Application.LoadLevel(0);
             }
-            if (!(timer < 2) && SecondsLeft <= 0) {
+            if (timer >= 2 && SecondsLeft <= 0) {
                 Application.LoadLevel(0);
             }
         }
         if (Perfect && ballScript.PerfectNext) {
-            if (!(timer < 2)) {
+            if (timer >= 2) {
                 if (PlayerPrefs.GetInt("IAPPro3") == 1 && !Load_Scene_Open) {
                     Application.LoadLevel(2);
                     GUIScript2.AddLevel++;

@@ -26,10 +26,10 @@ public class GUIScript2 : MonoBehaviour {
         timer = 0;
     }
     public virtual void Update() {
-        if (!(timer >= 2)) {
+        if (timer < 2) {
             timer += Time.deltaTime;
         }
-        if (!(timer < 2)) {
+        if (timer >= 2) {
             Application.LoadLevel(1);
         }
     }
