@@ -34,8 +34,8 @@ public class GUIScript2 : MonoBehaviour {
         }
     }
     public virtual void Awake() {
-        m_fScaleWidth = (float)Screen.width / m_fScreenWidth;
-        m_fScaleHeight = (float)Screen.height / m_fScreenHeight;
+        m_fScaleWidth = Screen.width / m_fScreenWidth;
+        m_fScaleHeight = Screen.height / m_fScreenHeight;
     }
     public virtual void OnGUI() {
         GUI.skin = skin;

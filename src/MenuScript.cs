@@ -26,8 +26,8 @@ public class MenuScript : MonoBehaviour {
         }
     }
     public virtual void Awake() {
-        m_fScaleWidth = (float)Screen.width / m_fScreenWidth;
-        m_fScaleHeight = (float)Screen.height / m_fScreenHeight;
+        m_fScaleWidth = Screen.width / m_fScreenWidth;
+        m_fScaleHeight = Screen.height / m_fScreenHeight;
     }
     public virtual void OnGUI() {
         GUI.skin = skin;

@@ -22,8 +22,8 @@ public class RandomBlockScript : MonoBehaviour {
     public virtual void Start() {
         bool a = true;
         BlockSNA = 0;
-        System.Int32 i = 0;
-        System.Int32 j = 0;
+        int i = 0;
+        int j = 0;
         int h = UnityEngine.Random.Range(5, 13);
         if (!DemoAPro) {
             h = UnityEngine.Random.Range(2, 2);
