@@ -115,7 +115,7 @@ public class GUIScript : MonoBehaviour {
             GUI.color = Color.white;
             GUI.Label(new Rect(837, 347, 1700, 200), " Time Out ");
         }
-        if (RandomBlockScript.BlockSNA == ballScript.BlockSNb) {
+        if (RandomBlockScript.BlocksPlaced == ballScript.BlocksHit) {
             GUI.color = Color.white;
             GUI.Label(new Rect(739, 347, 1700, 600), " Perfect " + " +10000  Score ");
             sleep = true;

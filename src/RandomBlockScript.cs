@@ -6,7 +6,7 @@ public class RandomBlockScript : MonoBehaviour {
     public GameObject NullBlock;
     public int open;
     [System.NonSerialized]
-    public static int BlockSNA;
+    public static int BlocksPlaced;
     public bool DemoAPro;
     public RandomBlockScript() {
     }
@@ -21,7 +21,7 @@ public class RandomBlockScript : MonoBehaviour {
     }
     public virtual void Start() {
         bool a = true;
-        BlockSNA = 0;
+        BlocksPlaced = 0;
         int i = 0;
         int j = 0;
         int h = UnityEngine.Random.Range(5, 13);
@@ -45,7 +45,7 @@ public class RandomBlockScript : MonoBehaviour {
                 if (open == 1) {
                     Block = Instantiate(Block, new Vector3(-189 + j * 29, v, 414), transform.rotation) as GameObject;
                     Block.name = "block";
-                    BlockSNA++;
+                    BlocksPlaced++;
                 } else {
                     NullBlock = Instantiate(NullBlock, new Vector3(-189 + j * 29, v, 414), transform.rotation) as GameObject;
                     NullBlock.name = "Nullblock";

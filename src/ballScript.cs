@@ -6,7 +6,7 @@ public class ballScript : MonoBehaviour {
     [System.NonSerialized]
     public static int score;
     [System.NonSerialized]
-    public static int BlockSNb;
+    public static int BlocksHit;
     [System.NonSerialized]
     public static bool PerfectNext;
     [System.NonSerialized]
@@ -18,7 +18,7 @@ public class ballScript : MonoBehaviour {
     public virtual void Start() {
         PerfectNext = false;
         AddScore = 0;
-        BlockSNb = 0;
+        BlocksHit = 0;
         rigidbody.AddForce(0, -5000.0F, 0);
     }
     public virtual void Update() {
@@ -46,7 +46,7 @@ public class ballScript : MonoBehaviour {
         if (col.gameObject.tag == "wall") {
             score += num;
             audio.PlayOneShot(CollisionSound);
-            BlockSNb++;
+            BlocksHit++;
         }
         if (col.gameObject.tag == "bar") {
             audio.PlayOneShot(CollisionSound);

@@ -56,7 +56,7 @@ public class GameTests {
     [Fact]
     public void DemoWallIsTwoFullRowsFullVersionFiveToTwelveRows() {
         StartGame();
-        Assert.Equal(28, RandomBlockScript.BlockSNA);
+        Assert.Equal(28, RandomBlockScript.BlocksPlaced);
         Assert.Equal(28, GameObject.scene.FindAll(o => o.tag == "wall").Count);
         Assert.Equal(0, Count("Nullblock"));
         Program.LoadLevel(0);
@@ -64,7 +64,7 @@ public class GameTests {
         StartGame();
         int places = Count("block") + Count("Nullblock");
         Assert.True(places % 14 == 0 && places >= 5 * 14 && places <= 12 * 14, places + " places");
-        Assert.Equal(Count("block"), RandomBlockScript.BlockSNA);
+        Assert.Equal(Count("block"), RandomBlockScript.BlocksPlaced);
     }
 
     [Fact]
@@ -73,7 +73,7 @@ public class GameTests {
         int score = ballScript.score;
         Program.Hit("wall");
         Assert.Equal(27, Count("block"));
-        Assert.Equal(1, ballScript.BlockSNb);
+        Assert.Equal(1, ballScript.BlocksHit);
         Program.Hit("bar");
         Assert.Equal(score + 10, ballScript.score);
         Assert.True(Shows("    Score :  " + (score + 10)));
